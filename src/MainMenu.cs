@@ -74,6 +74,20 @@ public class MainMenu : MonoBehaviour
 		AdNetwork.IronSource_Banner_Load ();
 
 	}
+
+	// The back key opens the exit dialog and turns the menu Buttons off until it is answered.
+	void Update ()
+	{
+		if (Input.GetKey (KeyCode.Escape)) {
+			exitDialog.SetActive (true);
+
+			feedbackButton.GetComponent<Buttons> ().enabled = false;
+
+			moreappsButton.GetComponent<Buttons> ().enabled = false;
+
+			playButton.GetComponent<Buttons> ().enabled = false;
+		}
+	}
 	
 	public void PlayButton_OnClickListener(GameObject sender) {
 		
@@ -141,6 +155,7 @@ public class MainMenu : MonoBehaviour
 
 	public void SendFeedbackMail()
 	{
+		Application.OpenURL("mailto:support@developer.example?subject=Feedback");
 	}
 
 	public void Privacy()

@@ -55,8 +55,8 @@ public RectTransform Purchase_Dialogue_Anim;
 
     public void Play_Purchase_Dialogue_Anim ()
     {
-        
-        
+        Purhase_Dialogue.SetActive(true);
+        Purchase_Dialogue_Anim.GetComponent<Animation>().Play();
     }
 
 }
