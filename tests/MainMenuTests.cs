@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MainMenuTests : GameTest
@@ -58,24 +57,18 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
-	public void BackKeyOpensExitDialogUntilNoClosesIt()
+	public void BackKeyOpensExitDialogUntilNoClosesItAndYesQuits()
 	{
 		Host.Load("MainMenu");
 		Input.key = KeyCode.Escape;
 		Engine.Frame();
 		Assert.True(Find("ExitDialog").activeSelf);
-		Host.Tap("Play");
-		Assert.Null(SceneManager.pending);
+		Host.Tap("MoreApps");
+		Assert.Null(Application.openedURL);
 		Host.Tap("No");
 		Assert.Null(Find("ExitDialog"));
-		Host.Tap("Play");
-		Assert.Equal("Selection", SceneManager.pending);
-	}
-
-	[Fact]
-	public void ExitYesQuits()
-	{
-		Host.Load("MainMenu");
+		Host.Tap("MoreApps");
+		Assert.NotNull(Application.openedURL);
 		Input.key = KeyCode.Escape;
 		Engine.Frame();
 		Host.Tap("Yes");
