@@ -14,7 +14,7 @@ public class HealthBarManager : MonoBehaviour {
 		ManageHealthBar();
 	}
 	/// <summary>
-	/// Shrinks the X scale by 0.1 every frame. At 60 fps that is 6 units per second.
+	/// Shrinks the X scale by 0.1 every frame, down to 0. At 60 fps that is 6 units per second.
 	/// </summary>
 	public void ManageHealthBar()
 	{
@@ -23,6 +23,8 @@ public class HealthBarManager : MonoBehaviour {
 		if(HealthBar)
 		{
 			HealthBar.transform.localScale += new Vector3( - speed, 0f, 0f);
+			if (HealthBar.transform.localScale.x < 0f)
+				HealthBar.transform.localScale = new Vector3 (0f, HealthBar.transform.localScale.y, HealthBar.transform.localScale.z);
 		}
 	}
 }

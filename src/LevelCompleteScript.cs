@@ -52,9 +52,10 @@ public class LevelCompleteScript : MonoBehaviour {
 		score.text = PlayerPrefs.GetInt ("ScoreValue").ToString ();
 
 		
-		// Unlocks the next level only when the level just played is the highest one unlocked. For
-		// example, with 3 unlocked, finishing level 3 gives 4, while replaying level 2 leaves 3.
-		if( PlayerPrefs.GetInt("unlocking_no_pref") ==PlayerPrefs.GetInt (  "Level")  ){
+		// Unlocks the next level only when the level just played is the highest one unlocked and was
+		// not lost. For example, with 3 unlocked, finishing level 3 gives 4, while replaying level 2
+		// or losing level 3 leaves 3.
+		if( PlayerPrefs.GetInt("unlocking_no_pref") ==PlayerPrefs.GetInt (  "Level") && !PlayerPrefs.GetString ("LevelEnd").Equals ("GameOver") ){
 			PlayerPrefs.SetInt("unlocking_no_pref",PlayerPrefs.GetInt("unlocking_no_pref") + 1);
 			
 		}

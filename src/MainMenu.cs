@@ -44,7 +44,7 @@ public class MainMenu : MonoBehaviour
 		exitDialogNoButton.GetComponent<Buttons> ().TouchDown_Click_Event += Exit_NoButton_OnClickListener;
 
 		// With CompleteOthers, each clip waits for the one before it, so this plays once as a
-		// chain. The chain ends on "Fight Idle2", whose state is set to loop.
+		// chain. The chain ends on "Fight Idle2", whose state is set to loop before it is queued.
 		Cheeta.GetComponent<Animation> ().PlayQueued ("Attack",QueueMode.CompleteOthers);
 		Cheeta.GetComponent<Animation> ().PlayQueued ("Fight Idle",QueueMode.CompleteOthers);
 
@@ -55,8 +55,8 @@ public class MainMenu : MonoBehaviour
 		Cheeta.GetComponent<Animation> ().PlayQueued ("Stand Up",QueueMode.CompleteOthers);
 
 		Cheeta.GetComponent<Animation> ().PlayQueued ("Attack Left PAw",QueueMode.CompleteOthers);
-		Cheeta.GetComponent<Animation> ().PlayQueued ("Fight Idle2",QueueMode.CompleteOthers);
 		Cheeta.GetComponent<Animation>() ["Fight Idle2"].wrapMode = WrapMode.Loop;
+		Cheeta.GetComponent<Animation> ().PlayQueued ("Fight Idle2",QueueMode.CompleteOthers);
 
 
 
@@ -68,8 +68,8 @@ public class MainMenu : MonoBehaviour
 		Cheeta2.GetComponent<Animation> ().PlayQueued ("Fight Idle",QueueMode.CompleteOthers);
 		
 		Cheeta2.GetComponent<Animation> ().PlayQueued ("Eating",QueueMode.CompleteOthers);
-		Cheeta2.GetComponent<Animation> ().PlayQueued ("Fight Idle2",QueueMode.CompleteOthers);
 		Cheeta2.GetComponent<Animation>() ["Fight Idle2"].wrapMode = WrapMode.Loop;
+		Cheeta2.GetComponent<Animation> ().PlayQueued ("Fight Idle2",QueueMode.CompleteOthers);
 		// The banner is loaded once when the menu starts.
 		AdNetwork.IronSource_Banner_Load ();
 

@@ -95,10 +95,11 @@ public class GameControllerTests : GameTest
 	}
 
 	[Fact]
-	public void HealthBarShrinksEachFrame()
+	public void HealthBarShrinksEachFrameDownToZero()
 	{
 		Host.Load("Gameplay");
+		Assert.Equal(.9f, Find("HealthBar").transform.localScale.x, 3);
 		Host.Wait(.5f);
-		Assert.Equal(1 - .1f * 31, Find("HealthBar").transform.localScale.x, 3);
+		Assert.Equal(0f, Find("HealthBar").transform.localScale.x);
 	}
 }

@@ -33,13 +33,17 @@ public class LevelCompleteTests : GameTest
 	}
 
 	[Fact]
-	public void UnlocksNextLevelOnlyAfterHighestUnlocked()
+	public void UnlocksNextLevelOnlyAfterHighestUnlockedIsWon()
 	{
 		PlayerPrefs.SetInt("unlocking_no_pref", 3);
 		PlayerPrefs.SetInt("Level", 2);
 		Host.Load("LevelComplete");
 		Assert.Equal(3, PlayerPrefs.GetInt("unlocking_no_pref"));
 		PlayerPrefs.SetInt("Level", 3);
+		Host.Load("LevelComplete");
+		Assert.Equal(4, PlayerPrefs.GetInt("unlocking_no_pref"));
+		PlayerPrefs.SetInt("Level", 4);
+		PlayerPrefs.SetString("LevelEnd", "GameOver");
 		Host.Load("LevelComplete");
 		Assert.Equal(4, PlayerPrefs.GetInt("unlocking_no_pref"));
 	}
