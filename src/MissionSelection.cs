@@ -88,7 +88,7 @@ public class MissionSelection : MonoBehaviour
         // Index i in Buttons maps to level i+1, so the array order sets the level numbers.
         for (int i = 0; i < Buttons.Length; i++)
         {
-            if (mhit.collider.gameObject == Buttons[i].gameObject)
+            if (mhit.collider.gameObject == Buttons[i])
             {
                 levelSelect(i);
 

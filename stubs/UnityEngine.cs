@@ -77,7 +77,6 @@ namespace UnityEngine
 		bool active = true;
 
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); All.Add(this); }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
